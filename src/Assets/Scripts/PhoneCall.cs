@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PhoneCall : MonoBehaviour {
+	public string www;
+	void OnMouseDown()
+	{
+		Application.OpenURL(www);
+	}
+}
