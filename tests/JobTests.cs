@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in's state is static: the tests stay in one class, so they run one at a time.
+public class JobTests {
+
+	StringWriter output = new StringWriter ();
+
+	public JobTests () { Console.SetOut (output); }
+
+	static void Step (int steps, params GameObject[] scene) {
+		for (int i = 0; i < steps; i++) PlayerLoop.Step (scene);
+	}
+
+	[Fact]
+	public void PhoneCallOpensItsLinkWhenClicked () {
+		GameObject phone = new GameObject ("Phone");
+		phone.AddComponent<PhoneCall> ().www = "tel:+34932142576";
+		phone.SendMessage ("OnMouseDown");
+		Assert.Contains ("Opening tel:+34932142576", output.ToString ());
+	}
+
+	[Fact]
+	public void SplashLoadsMainAfterThreeToThreeAndAHalfSeconds () {
+		GameObject splash = new GameObject ("Splash");
+		splash.AddComponent<LoadLevelAsync> ();
+		float start = Time.time;
+		for (int i = 0; i < 250 && !output.ToString ().Contains ("Loaded level Main"); i++) Step (1, splash);
+		Assert.InRange (Time.time - start, 3f, 3.5f + 2 * Time.deltaTime);
+	}
+
+	[Fact]
+	public void ObbFileSaverCopiesTheTrackerFilesAndSkipsOnesAlreadySaved () {
+		string root = Directory.CreateTempSubdirectory ().FullName;
+		Application.streamingAssetsPath = Path.Combine (root, "StreamingAssets");
+		Application.persistentDataPath = Path.Combine (root, "Persistent");
+		string[] files = { "AR_MApp.dat", "AR_MApp.xml", "Gay_Mapp.dat", "Gay_Mapp.xml", "Tourist_Check.dat", "Tourist_Check.xml" };
+		Directory.CreateDirectory (Path.Combine (Application.streamingAssetsPath, "Vuforia"));
+		Directory.CreateDirectory (Path.Combine (Application.persistentDataPath, "Vuforia"));
+		foreach (string file in files) File.WriteAllText (Path.Combine (Application.streamingAssetsPath, "Vuforia", file), "database");
+		File.WriteAllText (Path.Combine (Application.persistentDataPath, "Vuforia", "Gay_Mapp.xml"), "saved before");
+		GameObject obb = new GameObject ("Obb");
+		obb.AddComponent<ObbFileSaver> ();
+		Step (20, obb);
+		foreach (string file in files) {
+			Assert.Equal (file == "Gay_Mapp.xml" ? "saved before" : "database", File.ReadAllText (Path.Combine (Application.persistentDataPath, "Vuforia", file)));
+		}
+	}
+
+	[Fact]
+	public void ModelPopsInToItsScaleThenTurnsAndShrinksWhenHidden () {
+		GameObject model = new GameObject ("Model");
+		model.transform.localScale = new Vector3 (2, 2, 2);
+		Renderer renderer = model.AddComponent<Renderer> ();
+		renderer.enabled = false;
+		model.AddComponent<ScaleGameObjectsAnimationEasing> ().waitFrames = 3;
+		Step (1, model);
+		renderer.enabled = true;
+		Step (1 + 3, model);
+		Assert.Equal (Vector3.zero, model.transform.localScale);
+		Step (15, model);
+		Assert.True (model.transform.localScale.x > 2);
+		Step (1, model);
+		Assert.Equal (new Vector3 (2, 2, 2), model.transform.localScale);
+		Step (2, model);
+		Assert.True (model.transform.eulerAngles.y > 0);
+		renderer.enabled = false;
+		Step (1, model);
+		Assert.Equal (Vector3.zero, model.transform.localScale);
+	}
+}
