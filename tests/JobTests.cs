@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using Vuforia;
 using Xunit;
 
 // The engine stand-in's state is static: the tests stay in one class, so they run one at a time.
@@ -69,5 +70,37 @@ public class JobTests {
 		renderer.enabled = false;
 		Step (1, model);
 		Assert.Equal (Vector3.zero, model.transform.localScale);
+	}
+
+	[Fact]
+	public void AudioMarkerPlaysTheChosenLanguageWhileItsTargetIsFound () {
+		GameObject camera = new GameObject ("Main Camera");
+		camera.AddComponent<Camera> ();
+		AudioSource audio = camera.AddComponent<AudioSource> ();
+		GameObject target = new GameObject ("Target");
+		TrackableBehaviour trackable = target.AddComponent<TrackableBehaviour> ();
+		VeldedorAudioMarker marker = target.AddComponent<VeldedorAudioMarker> ();
+		marker.english = new AudioClip ();
+		marker.spanish = new AudioClip ();
+		marker.frame = new GameObject ("Frame");
+		marker.text = new GameObject ("Text");
+		GameObject model = new GameObject ("Model");
+		model.transform.SetParent (target.transform);
+		Renderer renderer = model.AddComponent<Renderer> ();
+		Collider collider = model.AddComponent<Collider> ();
+		renderer.enabled = collider.enabled = false;
+		LanguageManager languages = new GameObject ("Languages").AddComponent<LanguageManager> ();
+		languages.SetLanguage ("English");
+		Step (1, target);
+		trackable.SetStatus (TrackableBehaviour.Status.DETECTED);
+		Assert.Same (marker.english, audio.clip);
+		Assert.True (audio.isPlaying && renderer.enabled && collider.enabled);
+		Assert.False (marker.frame.activeSelf || marker.text.activeSelf);
+		trackable.SetStatus (TrackableBehaviour.Status.NOT_FOUND);
+		Assert.False (audio.isPlaying || renderer.enabled || collider.enabled);
+		Assert.True (marker.frame.activeSelf && marker.text.activeSelf);
+		languages.SetLanguage ("German");
+		trackable.SetStatus (TrackableBehaviour.Status.TRACKED);
+		Assert.Same (marker.spanish, audio.clip);
 	}
 }
