@@ -36,7 +36,10 @@ class Program {
 		splash.AddComponent<LoadLevelAsync> ();
 		GameObject obb = new GameObject ("Obb");
 		obb.AddComponent<ObbFileSaver> ();
-		GameObject[] scene = { camera, languages.gameObject, target, phone, splash, obb };
+		GameObject map = new GameObject ("Map");
+		map.AddComponent<OnlineMaps> ();
+		map.AddComponent<MarkerCreator> ();
+		GameObject[] scene = { camera, languages.gameObject, target, phone, splash, obb, map };
 
 		PlayerLoop.Step (scene);
 		phone.SendMessage ("OnMouseDown");
@@ -47,5 +50,8 @@ class Program {
 		Console.WriteLine ("Model scale " + model.transform.localScale + ", turned to " + model.transform.eulerAngles);
 		trackable.SetStatus (TrackableBehaviour.Status.NOT_FOUND);
 		PlayerLoop.Step (scene);
+		foreach (var place in OnlineMaps.instance.markers) {
+			Console.WriteLine ("Marker " + place.label + " at " + place.position);
+		}
 	}
 }

@@ -59,9 +59,9 @@ public class JobTests {
 		model.AddComponent<ScaleGameObjectsAnimationEasing> ().waitFrames = 3;
 		Step (1, model);
 		renderer.enabled = true;
-		Step (1 + 3, model);
+		Step (1 + 3 + 1, model);
 		Assert.Equal (Vector3.zero, model.transform.localScale);
-		Step (15, model);
+		Step (14, model);
 		Assert.True (model.transform.localScale.x > 2);
 		Step (1, model);
 		Assert.Equal (new Vector3 (2, 2, 2), model.transform.localScale);
@@ -102,5 +102,17 @@ public class JobTests {
 		languages.SetLanguage ("German");
 		trackable.SetStatus (TrackableBehaviour.Status.TRACKED);
 		Assert.Same (marker.spanish, audio.clip);
+	}
+
+	[Fact]
+	public void MarkerCreatorAddsAMarkerForEachPlaceInCoordenadas () {
+		Application.dataPath = Directory.CreateTempSubdirectory ().FullName;
+		Directory.CreateDirectory (Path.Combine (Application.dataPath, "Resources"));
+		File.WriteAllText (Path.Combine (Application.dataPath, "Resources", "Coordenadas.txt"), "Camp Nou\n41.38\n2.12\nTibidabo\n41.42\n2.11");
+		GameObject map = new GameObject ("Map");
+		map.AddComponent<OnlineMaps> ();
+		map.AddComponent<MarkerCreator> ();
+		Step (1, map);
+		Assert.Equal (new[] { ("Camp Nou", new Vector2 (2.12f, 41.38f)), ("Tibidabo", new Vector2 (2.11f, 41.42f)) }, OnlineMaps.instance.markers.ConvertAll (marker => (marker.label, marker.position)));
 	}
 }

@@ -67,7 +67,7 @@ public class MarkerCreator : MonoBehaviour {
 				l_longitude.Add (longitude);
 			}
 			for (int x = 0; x < l_names.Count; x++) {
-				clientLogo = a_textures [x];
+				clientLogo = l_textures [x];
 				Debug.Log ("IIII"+l_names[x]+"IIIII"); 
 				OnlineMaps.instance.AddMarker (new Vector2 (l_longitude [x], l_latitude [x]),clientLogo,l_names[x]); 
 			}
