@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class OnlineMaps : MonoBehaviour {
 	public static OnlineMaps instance;
-	public List<(Vector2 position, Texture2D texture, string label)> markers = new List<(Vector2 position, Texture2D texture, string label)> ();
+	public List<(Vector2 position, Texture2D texture, string label)> markers = new ();
 
 	void Awake () { instance = this; }
 
