@@ -40,14 +40,15 @@ public class JobTests {
 		string[] files = { "AR_MApp.dat", "AR_MApp.xml", "Gay_Mapp.dat", "Gay_Mapp.xml", "Tourist_Check.dat", "Tourist_Check.xml" };
 		Directory.CreateDirectory (Path.Combine (Application.streamingAssetsPath, "Vuforia"));
 		Directory.CreateDirectory (Path.Combine (Application.persistentDataPath, "Vuforia"));
-		foreach (string file in files) File.WriteAllText (Path.Combine (Application.streamingAssetsPath, "Vuforia", file), "database");
+		foreach (string file in files[..5]) File.WriteAllText (Path.Combine (Application.streamingAssetsPath, "Vuforia", file), "database");
 		File.WriteAllText (Path.Combine (Application.persistentDataPath, "Vuforia", "Gay_Mapp.xml"), "saved before");
 		GameObject obb = new GameObject ("Obb");
 		obb.AddComponent<ObbFileSaver> ();
 		Step (20, obb);
-		foreach (string file in files) {
+		foreach (string file in files[..5]) {
 			Assert.Equal (file == "Gay_Mapp.xml" ? "saved before" : "database", File.ReadAllText (Path.Combine (Application.persistentDataPath, "Vuforia", file)));
 		}
+		Assert.False (File.Exists (Path.Combine (Application.persistentDataPath, "Vuforia", "Tourist_Check.xml")));
 	}
 
 	[Fact]

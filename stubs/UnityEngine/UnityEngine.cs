@@ -201,11 +201,12 @@ namespace UnityEngine {
 
 	public class WWW {
 		public byte[] bytes = new byte[0];
-		// Reads a local path or file:// address; one that can't be read gives no bytes, as in the engine.
+		public string error;
+		// Reads a local path or file:// address; one that can't be read gives no bytes and an error.
 		public WWW (string url) {
 			try {
 				bytes = File.ReadAllBytes (url.Replace ("file://", ""));
-			} catch (Exception) { }
+			} catch (Exception e) { error = e.Message; }
 		}
 	}
 }

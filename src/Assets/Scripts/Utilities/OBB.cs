@@ -55,7 +55,8 @@ public class ObbFileSaver : MonoBehaviour {
 
 	void Save(WWW www, string outputPath)
 	{
-		File.WriteAllBytes(outputPath, www.bytes);
+		if (string.IsNullOrEmpty (www.error))
+			File.WriteAllBytes(outputPath, www.bytes);
 		
 		if (File.Exists(outputPath)) {
 			Debug.Log( "File successfully saved at: " + outputPath );
