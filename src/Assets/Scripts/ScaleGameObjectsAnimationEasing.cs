@@ -16,18 +16,18 @@ public class ScaleGameObjectsAnimationEasing : MonoBehaviour {
 
 	Quaternion initialRotation;
 
-	bool easeFinsih;
+	bool easeFinished;
 
 	public float frameDuration = 15f;
 	float frameCurrentTime;
 
-	Renderer rendererComponents;
+	Renderer rendererComponent;
 	bool lastState;
 	// Use this for initialization
 	void Start () {
 
-		rendererComponents = GetComponentInChildren<Renderer>(true);
-		easeFinsih = true;
+		rendererComponent = GetComponentInChildren<Renderer>(true);
+		easeFinished = true;
 		frameCurrentTime = 0f;
 
 		initialScale = Vector3.zero;
@@ -38,7 +38,7 @@ public class ScaleGameObjectsAnimationEasing : MonoBehaviour {
 	}
 	void FixedUpdate()
 	{
-		if(!easeFinsih)
+		if(!easeFinished)
 		{
 			if(currentWaitFrames <= 0)
 			{
@@ -51,7 +51,7 @@ public class ScaleGameObjectsAnimationEasing : MonoBehaviour {
 				}
 				else 
 				{
-					easeFinsih = true;
+					easeFinished = true;
 				}
 			}
 			else
@@ -66,18 +66,18 @@ public class ScaleGameObjectsAnimationEasing : MonoBehaviour {
 			transform.eulerAngles = rotation;
 		}
 
-		if(rendererComponents.enabled && !lastState)
+		if(rendererComponent.enabled && !lastState)
 		{
 			transform.rotation = initialRotation;
-			easeFinsih = false;
+			easeFinished = false;
 		}
-		if(!rendererComponents.enabled && lastState)
+		if(!rendererComponent.enabled && lastState)
 		{
 			frameCurrentTime = 0f;
 			currentWaitFrames = waitFrames;
 			transform.localScale = Vector3.zero;
 
 		}
-		lastState = rendererComponents.enabled;
+		lastState = rendererComponent.enabled;
 	}
 }
