@@ -48,19 +48,19 @@ public class MarkerCreator : MonoBehaviour {
 		for (int y = 0; y < (lines.Length/3); y++) {
 		
 			// Read the coordinates line by line.
-			for (int k =0; k < lines.Length; k+=2,k++)
+			for (int k =0; k < lines.Length; k+=3)
 			{		
 				Debug.Log (lines[k]);
 				clientName = lines [k];	
 				l_names.Add (clientName);
 			}
-			for (int k =1; k < lines.Length; k+=2,k++)
+			for (int k =1; k < lines.Length; k+=3)
 			{		
 				Debug.Log (lines[k]);
 				latitude = float.Parse(lines[k]);		
 				l_latitude.Add (latitude);
 			}
-			for (int k =2; k < lines.Length; k+=2,k++)
+			for (int k =2; k < lines.Length; k+=3)
 			{		
 				Debug.Log (lines[k]);
 				longitude = float.Parse(lines[k]);		
